@@ -1,0 +1,8 @@
+using System;
+
+namespace System.Drawing
+{
+    [AttributeUsage(AttributeTargets.Assembly)]
+    class BitmapSuffixInSameAssemblyAttribute : Attribute
+    { }
+}
