@@ -1,6 +1,7 @@
 namespace Infragistics.WebUI.Tests
 {
 	using System.ComponentModel;
+	using System.Drawing;
 	using System.Linq;
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
@@ -18,6 +19,13 @@ namespace Infragistics.WebUI.Tests
 			Assert.Equal("Behavior", properties["MinimumWidth"].Category);
 			Assert.Equal("Client Events", properties["OnClientResize"].Category);
 			Assert.Equal("Whether the client behavior is enabled.", properties["Enabled"].Description);
+		}
+
+		[Fact]
+		public void ToolboxBitmapLoads()
+		{
+			ToolboxBitmapAttribute bitmap = (ToolboxBitmapAttribute)TypeDescriptor.GetAttributes(typeof(WebResizingExtender))[typeof(ToolboxBitmapAttribute)];
+			Assert.Equal(new Size(16, 16), bitmap.GetImage(typeof(WebResizingExtender)).Size);
 		}
 
 		#endregion //Design time
