@@ -93,9 +93,9 @@ namespace Infragistics.WebUI.Tests
 			await DragAsync(page, box.X + box.Width / 2, box.Y + box.Height / 2, dx, dy);
 		}
 
-		private static Task<string> PanelSizeAsync(IPage page)
+		private static Task<string> SizeAsync(IPage page, string id = "Panel1")
 		{
-			return page.EvaluateExpressionAsync<string>("getComputedStyle($get('Panel1')).width + ' ' + getComputedStyle($get('Panel1')).height");
+			return page.EvaluateExpressionAsync<string>("getComputedStyle($get('" + id + "')).width + ' ' + getComputedStyle($get('" + id + "')).height");
 		}
 
 		[Fact]
@@ -123,16 +123,16 @@ namespace Infragistics.WebUI.Tests
 		public async Task HandleResizesWithinTheLimitsAndCallsOnClientResize()
 		{
 			IPage page = await OpenAsync();
-			Assert.Equal("200px 100px", await PanelSizeAsync(page));
+			Assert.Equal("200px 100px", await SizeAsync(page));
 			Assert.Equal("Drag to resize", await page.EvaluateExpressionAsync<string>("document.querySelector('.ig_handle_DIV').title"));
 			await DragHandleAsync(page, 60, 40);
-			Assert.Equal("260px 140px", await PanelSizeAsync(page));
+			Assert.Equal("260px 140px", await SizeAsync(page));
 			Assert.Equal("260 x 140", await page.EvaluateExpressionAsync<string>("$get('clientSize').innerHTML"));
 			Assert.Equal("260,140", await page.EvaluateExpressionAsync<string>("$get('rx_state').value"));
 			await DragHandleAsync(page, 1000, 1000);
-			Assert.Equal("400px 300px", await PanelSizeAsync(page));
+			Assert.Equal("400px 300px", await SizeAsync(page));
 			await DragHandleAsync(page, -1000, -1000);
-			Assert.Equal("50px 40px", await PanelSizeAsync(page));
+			Assert.Equal("50px 40px", await SizeAsync(page));
 		}
 
 		[Fact]
@@ -141,7 +141,7 @@ namespace Infragistics.WebUI.Tests
 			IPage page = await OpenAsync();
 			BoundingBox box = await (await page.QuerySelectorAsync("#Panel1")).BoundingBoxAsync();
 			await DragAsync(page, box.X + 1, box.Y + box.Height / 2, -30, 20);
-			Assert.Equal("230px 100px", await PanelSizeAsync(page));
+			Assert.Equal("230px 100px", await SizeAsync(page));
 		}
 
 		[Fact]
@@ -161,7 +161,7 @@ namespace Infragistics.WebUI.Tests
 			Assert.Equal("BODY", await page.EvaluateExpressionAsync<string>("document.querySelector('.boxHandle').parentNode.tagName"));
 			BoundingBox box = await (await page.QuerySelectorAsync("#box")).BoundingBoxAsync();
 			await DragAsync(page, box.X + box.Width - 1, box.Y + box.Height - 1, 10, 10);
-			Assert.Equal("110px 60px", await page.EvaluateExpressionAsync<string>("getComputedStyle($get('box')).width + ' ' + getComputedStyle($get('box')).height"));
+			Assert.Equal("110px 60px", await SizeAsync(page, "box"));
 			await page.Mouse.MoveAsync(box.X + 5, box.Y + 5);
 			await page.Mouse.MoveAsync(box.X - 10, box.Y - 10);
 			Assert.Equal(new[] { "onInitialize:boxResizer", "onResizing:boxResizer", "onMouseOver:boxResizer", "onMouseOut:boxResizer" },
@@ -176,7 +176,7 @@ namespace Infragistics.WebUI.Tests
 			await Task.WhenAll(page.WaitForNavigationAsync(), page.ClickAsync("#submit"));
 			await page.WaitForSelectorAsync(".ig_handle_DIV");
 			Assert.Equal("240 x 130", await page.EvaluateExpressionAsync<string>("$get('size').innerHTML"));
-			Assert.Equal("240px 130px", await PanelSizeAsync(page));
+			Assert.Equal("240px 130px", await SizeAsync(page));
 		}
 	}
 }
