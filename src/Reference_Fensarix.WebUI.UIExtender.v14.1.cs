@@ -185,7 +185,7 @@ namespace Infragistics.WebUI {
 				HttpRequest req = page.IsPostBack ? page.Request : null;
 				if (req != null)
 				{
-					return req.Form[StateID];
+					return req.Form[UniqueID + "_state"];
 				}
 			}
 			catch (Exception)
@@ -237,11 +237,11 @@ namespace Infragistics.WebUI {
 				return;
 			HiddenField field = new HiddenField();
 			string s = GetStateFieldID();
-			field.ID = s;
+			field.ID = ID + "_state";
 			Controls.Add(field);
-			if (!s.Equals(field.ID))
+			if (!s.Equals(field.ClientID))
 			{
-				StateID = field.ID;
+				StateID = field.ClientID;
 			}
 			field.Value = StateValue;
 		}
