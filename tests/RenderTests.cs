@@ -1,3 +1,6 @@
+// Mono's ASP.NET hosts start GDI+ in their own domains, and the toolbox bitmap failed to load once beside them: one test at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Infragistics.WebUI.Tests
 {
 	using System;
