@@ -401,7 +401,7 @@ namespace Infragistics.WebUI
 			get
 			{
 				object val = this.ViewState[MinimumWidthID];
-				return val is int ? (int)val : 0;
+				return val is int ? (int)val : MinimumWidthDefault;
 			}
 
 			set
@@ -425,7 +425,7 @@ namespace Infragistics.WebUI
 			get
 			{
 				object val = this.ViewState[MinimumHeightID];
-				return val is int ? (int)val : 0;
+				return val is int ? (int)val : MinimumHeightDefault;
 			}
 
 			set
@@ -449,7 +449,7 @@ namespace Infragistics.WebUI
 			get
 			{
 				object val = this.ViewState[MaximumWidthID];
-				return val is int ? (int)val : 10000;
+				return val is int ? (int)val : MaximumWidthDefault;
 			}
 
 			set
@@ -473,7 +473,7 @@ namespace Infragistics.WebUI
 			get
 			{
 				object val = this.ViewState[MaximumHeightID];
-				return val is int ? (int)val : 10000;
+				return val is int ? (int)val : MaximumHeightDefault;
 			}
 
 			set
@@ -742,11 +742,11 @@ namespace Infragistics.WebUI
             AddProperty(descriptor, ResizeOffsetTopID, ResizeOffsetTop, 0);
             AddProperty(descriptor, ResizeOffsetRightID, ResizeOffsetRight, 0);
             AddProperty(descriptor, ResizeOffsetBottomID, ResizeOffsetBottom, 0);
-			AddProperty(descriptor, MinimumWidthID, MinimumWidth, 0);
-            AddProperty(descriptor, MinimumHeightID, MinimumHeight, 0);
-            AddProperty(descriptor, MaximumWidthID, MaximumWidth, 10000);
-            AddProperty(descriptor, MaximumHeightID, MaximumHeight, 10000);
-			AddProperty(descriptor, ResizingParentTypeID, (int)this.ResizingParentType, 0);
+			AddProperty(descriptor, MinimumWidthID, MinimumWidth, MinimumWidthDefault);
+            AddProperty(descriptor, MinimumHeightID, MinimumHeight, MinimumHeightDefault);
+            AddProperty(descriptor, MaximumWidthID, MaximumWidth, MaximumWidthDefault);
+            AddProperty(descriptor, MaximumHeightID, MaximumHeight, MaximumHeightDefault);
+			AddProperty(descriptor, ResizingParentTypeID, (int)this.ResizingParentType, (int)ResizingParentType.Auto);
             AddProperty(descriptor, ToolTipID, ToolTip);
             AddProperty(descriptor, OnClientResizeID, OnClientResize);
             AddProperty(descriptor, OnClientResizingID, OnClientResizing);
