@@ -236,10 +236,9 @@ namespace Infragistics.WebUI {
 			if (!Enabled || !RequireClientState)
 				return;
 			HiddenField field = new HiddenField();
-			string s = GetStateFieldID();
 			field.ID = ID + "_state";
 			Controls.Add(field);
-			if (!s.Equals(field.ClientID))
+			if (!GetStateFieldID().Equals(field.ClientID))
 			{
 				StateID = field.ClientID;
 			}
