@@ -617,10 +617,10 @@ namespace Infragistics.WebUI
 					}
 				}
 				value = n < 0 ? string.Empty : n.ToString(CultureInfo.InvariantCulture);
-				string attr = StateValue;
-				if (attr.Length > 0)
+				string state = StateValue;
+				if (state.Length > 0)
 				{
-					string[] values = attr.Split(',');
+					string[] values = state.Split(',');
 					if (value.Equals(values[0])) return;
 					if (values.Length > 1) value = string.Format(CultureInfo.InvariantCulture, "{0},{1}", value, values[1]);
 				}
@@ -669,10 +669,10 @@ namespace Infragistics.WebUI
 					}
 				}
 				value = n < 0 ? string.Empty : n.ToString(CultureInfo.InvariantCulture);
-				string attr = StateValue;
-				if (attr != null && attr.Length > 0)
+				string state = StateValue;
+				if (state != null && state.Length > 0)
 				{
-					string[] values = attr.Split(',');
+					string[] values = state.Split(',');
 					if (values.Length > 1 && value.Equals(values[1])) return;
 					value = string.Format(CultureInfo.InvariantCulture, "{0},{1}", values[0], value);
 				}
